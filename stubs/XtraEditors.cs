@@ -62,9 +62,12 @@ namespace DevExpress.XtraEditors
 
 	public class TextEdit : TextBox
 	{
-		public TextEdit()
+		public TextEdit() : this(new RepositoryItemTextEdit()) { }
+
+		protected TextEdit(RepositoryItemTextEdit properties)
 		{
-			Properties = new RepositoryItemTextEdit { Owner = this };
+			properties.Owner = this;
+			Properties = properties;
 		}
 
 		public RepositoryItemTextEdit Properties { get; }
@@ -92,12 +95,12 @@ namespace DevExpress.XtraEditors
 	/// </summary>
 	public class ButtonEdit : TextEdit
 	{
-		public ButtonEdit()
-		{
-			Properties = new RepositoryItemButtonEdit { Owner = this };
-		}
+		public ButtonEdit() : base(new RepositoryItemButtonEdit()) { }
 
-		public new RepositoryItemButtonEdit Properties { get; }
+		public new RepositoryItemButtonEdit Properties
+		{
+			get { return (RepositoryItemButtonEdit)base.Properties; }
+		}
 
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
