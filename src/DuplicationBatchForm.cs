@@ -188,9 +188,9 @@ namespace Torvoza.Eip
 		/// </summary>
 		private void ShowField()
 		{
-			// Throws if no item row is focused or its MDItemID is not a Guid; the field grid shows
-			// only rows of the focused item.
-			var currentMDItemID = (Guid)gvItem.GetFocusedRowCellValue("MDItemID"); 
+			// With no item row focused the Guid is empty and no field rows show; the field grid
+			// shows only rows of the focused item.
+			var currentMDItemID = gvItem.GetFocusedRowCellValue("MDItemID").ConvertToGuid(); 
 			_DsMain.Tables[FieldTable].DefaultView.RowFilter = string.Format("MDItemID = '{0}'", currentMDItemID);
 		}
 		#endregion

@@ -199,7 +199,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 
 		/// <summary>
-		/// 焦点移到显示的单元格含有该文本的第一行
+		/// 焦点移到显示的单元格含有该文本的第一行; 无此行时不聚焦任何行
 		/// </summary>
 		private void Find(string text)
 		{
@@ -215,6 +215,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 					}
 				}
 			}
+			_Grid.CurrentCell = null;
+			SetFocusedRow(-1);
 		}
 
 		public DataRow GetFocusedDataRow()

@@ -135,6 +135,9 @@ namespace Tests
 				Assert.Equal(new[] { "允许退货", "价格等级", "自动审核" }, Ui.Shown(Ui.Grid(form, "dgField"), "FieldName"));
 				Ui.Find<Control>(form, "dgField").Controls.OfType<TextBox>().First().Text = "审核";
 				Assert.Equal(2, Ui.Grid(form, "dgField").CurrentCell.RowIndex);
+
+				Ui.Find<Control>(form, "dgItem").Controls.OfType<TextBox>().First().Text = "无此项目";
+				Assert.Empty(Ui.Shown(Ui.Grid(form, "dgField"), "FieldName"));
 			}
 		}
 
