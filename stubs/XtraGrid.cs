@@ -280,7 +280,12 @@ namespace DevExpress.XtraGrid.Columns
 		public bool Visible
 		{
 			get { return Column.Visible; }
-			set { Column.Visible = value; }
+			set
+			{
+				Column.Visible = value;
+				// Hidden columns go last, else Mono scrolls by their width when a later column is clicked.
+				if (!value) Column.DisplayIndex = Column.DataGridView.Columns.Count - 1;
+			}
 		}
 
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
