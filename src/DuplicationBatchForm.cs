@@ -25,7 +25,7 @@ namespace Torvoza.Eip
 
 		private string _ModuleID;
         private string _ModuleName;
-        private string _TargetID;
+        private string _BillID;
 		private DataSet _DsMain = null;
 		/// <summary>
 		/// 构造函数
@@ -38,7 +38,7 @@ namespace Torvoza.Eip
 
 			_ModuleID = ModuleID;
 			_ModuleName = ModuleName;
-			_TargetID = BillID;
+			_BillID = BillID;
 		}
 		#endregion
 
@@ -54,7 +54,7 @@ namespace Torvoza.Eip
 			label1.Text = "目标" + _ModuleName;
 
 			txtCurrentChannelID.Properties.ReadOnly = true;
-			txtCurrentChannelID.Text = _TargetID;
+			txtCurrentChannelID.Text = _BillID;
 
 			ShowItem();
 
