@@ -50,7 +50,7 @@ namespace Torvoza.Eip
 		{
 			Text = Text.Insert(0, _ModuleName);
 
-			lblTarget.Text = "当前" + _ModuleName;
+			lblCurrent.Text = "当前" + _ModuleName;
 			label1.Text = "目标" + _ModuleName;
 
 			txtCurrentChannelID.Properties.ReadOnly = true;
@@ -453,7 +453,7 @@ namespace Torvoza.Eip
 		private DevExpress.XtraEditors.SimpleButton btnCancel;
 		private DevExpress.XtraEditors.SimpleButton btnDuplication;
 		private System.Windows.Forms.GroupBox groupBox3;
-		private DevExpress.XtraEditors.LabelControl lblTarget;
+		private DevExpress.XtraEditors.LabelControl lblCurrent;
 		private DevExpress.XtraGrid.Views.Grid.GridView gvItem;
 		private DevExpress.XtraEditors.TextEdit txtCurrentChannelID;
 		private System.Windows.Forms.Label label1;
@@ -507,7 +507,7 @@ namespace Torvoza.Eip
 			this.bmsWarehouseNo = new Torvoza.Controls.ButtonEditMultiSelect();
 			this.label1 = new System.Windows.Forms.Label();
 			this.txtCurrentChannelID = new DevExpress.XtraEditors.TextEdit();
-			this.lblTarget = new DevExpress.XtraEditors.LabelControl();
+			this.lblCurrent = new DevExpress.XtraEditors.LabelControl();
 			((System.ComponentModel.ISupportInitialize)(this.panelControl1)).BeginInit();
 			this.panelControl1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.panelControl2)).BeginInit();
@@ -709,7 +709,7 @@ namespace Torvoza.Eip
 			this.panelControl3.Controls.Add(this.bmsWarehouseNo);
 			this.panelControl3.Controls.Add(this.label1);
 			this.panelControl3.Controls.Add(this.txtCurrentChannelID);
-			this.panelControl3.Controls.Add(this.lblTarget);
+			this.panelControl3.Controls.Add(this.lblCurrent);
 			this.panelControl3.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.panelControl3.Location = new System.Drawing.Point(3, 3);
 			this.panelControl3.Name = "panelControl3";
@@ -758,13 +758,13 @@ namespace Torvoza.Eip
 			this.txtCurrentChannelID.Size = new System.Drawing.Size(453, 20);
 			this.txtCurrentChannelID.TabIndex = 1;
 			// 
-			// lblTarget
+			// lblCurrent
 			// 
-			this.lblTarget.Location = new System.Drawing.Point(28, 18);
-			this.lblTarget.Name = "lblTarget";
-			this.lblTarget.Size = new System.Drawing.Size(60, 14);
-			this.lblTarget.TabIndex = 0;
-			this.lblTarget.Text = "当前渠道：";
+			this.lblCurrent.Location = new System.Drawing.Point(28, 18);
+			this.lblCurrent.Name = "lblCurrent";
+			this.lblCurrent.Size = new System.Drawing.Size(60, 14);
+			this.lblCurrent.TabIndex = 0;
+			this.lblCurrent.Text = "当前渠道：";
 			// 
 			// DuplicationBatchForm
 			// 

@@ -16,7 +16,7 @@ namespace Tests
 			using (var form = Ui.Open("Customer", "渠道", "C001"))
 			{
 				Assert.Equal("渠道资料复制", form.Text);
-				Assert.Equal("当前渠道", Ui.Find<LabelControl>(form, "lblTarget").Text);
+				Assert.Equal("当前渠道", Ui.Find<LabelControl>(form, "lblCurrent").Text);
 				Assert.Equal("目标渠道", Ui.Find<Label>(form, "label1").Text);
 				var current = Ui.Find<TextEdit>(form, "txtCurrentChannelID");
 				Assert.Equal("C001", current.Text);
