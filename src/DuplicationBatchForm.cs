@@ -160,7 +160,7 @@ namespace Torvoza.Eip
 						// visited.
 						for (int i = _DsMain.Tables[FieldTable].Rows.Count-1; i >= 0; i--)
 						{
-							if(_DsMain.Tables[FieldTable].Rows[i]["MDItemID"].ToString().Trim() ==mdItemID.ToString().Trim()) _DsMain.Tables[FieldTable].Rows.Remove(_DsMain.Tables[FieldTable].Rows[i]);
+							if(_DsMain.Tables[FieldTable].Rows[i]["MDItemID"].ToString().Trim() ==mdItemID.ToString()) _DsMain.Tables[FieldTable].Rows.Remove(_DsMain.Tables[FieldTable].Rows[i]);
 						}
 						for (int i = 0; i < dt.Rows.Count; i++)
 						{
@@ -260,7 +260,7 @@ namespace Torvoza.Eip
 				}
 				else if (ds.Tables.Count > 1)
 				{
-					targetTable = ((DataSet)bteCustomer.GetData()).Tables[1];
+					targetTable = ds.Tables[1];
 				}
 				if (targetTable != null)
 				{
@@ -280,7 +280,7 @@ namespace Torvoza.Eip
 
 			foreach (DataRow dr in targetTable.Rows)
 			{
-				if (dr["TargetCID"].ToString().Trim() == skey.Trim())
+				if (dr["TargetCID"].ToString().Trim() == skey)
 				{
 					// Renames the column back before returning so the selector's DataSet keeps its
 					// Customer_ID column when the user retries; on the warehouse path no
@@ -339,8 +339,8 @@ namespace Torvoza.Eip
 			// Second self-exclusion pass, case-insensitive this time; the earlier loop compares
 			// with exact case, so "ab01" against current "AB01" passes that check and is dropped
 			// here instead of being sent.
-			var array = targetTable.AsEnumerable().ToList().Where(r => r.Field<string>("TargetCID").Trim().ToUpper() == txtCurrentChannelID.Text.Trim().ToUpper()).ToArray();
-			foreach (var row in array)
+			var currentRows = targetTable.AsEnumerable().Where(r => r.Field<string>("TargetCID").Trim().ToUpper() == txtCurrentChannelID.Text.Trim().ToUpper()).ToArray();
+			foreach (var row in currentRows)
 			{
 				targetTable.Rows.Remove(row);
 			}
